@@ -1,0 +1,267 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Level selection screen: seeds the per-level unlock keys once, then sets each level button's
+/// state from them.
+/// </summary>
+public class Level_select : MonoBehaviour
+{
+    public Button button_level1, button_level2, button_level3, button_level4, button_level5, button_level6, button_level7, button_level8, button_level9, button_level10;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+       // "onetime" reads 0 until this block has run, so the seeding below happens once per
+       // saved-data lifetime (DeleteAll resets it).
+       one_time_run = PlayerPrefs.GetInt("onetime");
+       if(one_time_run == 0)
+        {
+             // "canGOLEVEL" is written as 1 by MainMenu.set_level_access on first access, so
+             // levels 2 to 10 are seeded with that value; if it was never set they are seeded with
+             // 0.
+             firstset =  PlayerPrefs.GetInt("canGOLEVEL");
+
+            level2 = firstset;
+            PlayerPrefs.SetInt("lev2", level2);
+
+            level3 = firstset;
+            PlayerPrefs.SetInt("lev3", level3);
+
+            level4 = firstset;
+            PlayerPrefs.SetInt("lev4", level4);
+
+            level5 = firstset;
+            PlayerPrefs.SetInt("lev5", level5);
+
+            level6 = firstset;
+            PlayerPrefs.SetInt("lev6", level6);
+
+            level7 = firstset;
+            PlayerPrefs.SetInt("lev7", level7);
+
+            level8 = firstset;
+            PlayerPrefs.SetInt("lev8", level8);
+
+            level9 = firstset;
+            PlayerPrefs.SetInt("lev9", level9);
+
+            level10 = firstset;
+            PlayerPrefs.SetInt("lev10", level10);
+
+            // Marking the seeding as done keeps later visits from overwriting unlocks saved by
+            // level exits.
+            one_time_run = 1;
+            PlayerPrefs.SetInt("onetime", one_time_run);
+            Debug.Log("DONE");
+        }
+
+        one_time_run = PlayerPrefs.GetInt("onetime");
+       
+
+       locklevels();
+
+        
+    }
+    int firstset = 0;
+    int level2;
+    int level3;
+    int level4;
+    int level5;
+    int level6;
+    int level7;
+    int level8;
+    int level9;
+    int level10;
+    
+
+    int one_time_run;
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Reads "lev2" to "lev10" and sets the matching button's interactable flag; both branches set
+    /// it to true, so every button ends up enabled whatever the stored value is.
+    /// </summary>
+    public void locklevels()
+    {
+        // A missing key reads as 0, which takes the else branch.
+        level2 = PlayerPrefs.GetInt("lev2");
+        if (level2 == 1) 
+        {
+
+            button_level2.interactable = true;
+
+
+        } else
+        {
+            button_level2.interactable = true;
+        }
+        
+        level3 = PlayerPrefs.GetInt("lev3");
+        if (level3 == 1)
+        {
+
+            button_level3.interactable = true;
+
+
+        }
+        else
+        {
+            button_level3.interactable = true;
+        }
+
+        level4 = PlayerPrefs.GetInt("lev4");
+        if (level4 == 1)
+        {
+
+            button_level4.interactable = true;
+
+
+        }
+        else
+        {
+            button_level4.interactable = true;
+        }
+
+        level5 = PlayerPrefs.GetInt("lev5");
+        if (level5 == 1)
+        {
+
+            button_level5.interactable = true;
+
+
+        }
+        else
+        {
+            button_level5.interactable = true;
+        }
+
+        level6 = PlayerPrefs.GetInt("lev6");
+        if (level6 == 1)
+        {
+
+            button_level6.interactable = true;
+
+
+        }
+        else
+        {
+            button_level6.interactable = true;
+        }
+
+        level7 = PlayerPrefs.GetInt("lev7");
+        if (level7 == 1)
+        {
+
+            button_level7.interactable = true;
+
+
+        }
+        else
+        {
+            button_level7.interactable = true;
+        }
+
+        level8 = PlayerPrefs.GetInt("lev8");
+        if (level8 == 1)
+        {
+
+            button_level8.interactable = true;
+
+
+        }
+        else
+        {
+            button_level8.interactable = true;
+        }
+
+        level9 = PlayerPrefs.GetInt("lev9");
+        if (level9 == 1)
+        {
+
+            button_level9.interactable = true;
+
+
+        }
+        else
+        {
+            button_level9.interactable = true;
+        }
+
+        level10 = PlayerPrefs.GetInt("lev10");
+        if (level10 == 1)
+        {
+
+            button_level10.interactable = true;
+
+
+        }
+        else
+        {
+            button_level10.interactable = true;
+        }
+
+    }
+
+    public void gotoMenu()
+    {
+        SceneManager.LoadScene("MainMenu");
+    }
+    /// <summary>
+    /// The "continue" value records which level MainMenu.continue_game should reopen.
+    /// </summary>
+    public void LEVEL1()
+    {
+        SceneManager.LoadScene("level1");
+        // Written after LoadScene is called; the scene switch happens at the end of the frame, so
+        // this write still runs.
+        int cont = 1;
+        PlayerPrefs.SetInt("continue", cont);
+    }
+    public void LEVEL2()
+    {
+        SceneManager.LoadScene("level2");
+        int cont = 2;
+        PlayerPrefs.SetInt("continue", cont);
+
+    }
+    public void LEVEL3()
+    {
+        SceneManager.LoadScene("level3");
+        int cont = 3;
+        PlayerPrefs.SetInt("continue", cont);
+
+    }
+    public void LEVEL4()
+    {
+        SceneManager.LoadScene("level4");
+        int cont = 4;
+        PlayerPrefs.SetInt("continue", cont);
+    }
+    public void LEVEL5()
+    {
+        SceneManager.LoadScene("level5");
+        int cont = 5;
+        PlayerPrefs.SetInt("continue", cont);
+    }
+    public void LEVEL6()
+    {
+
+        SceneManager.LoadScene("level6");
+        int cont = 6;
+        PlayerPrefs.SetInt("continue", cont);
+    }
+    public void LEVEL7()
+    {
+        SceneManager.LoadScene("level7");
+        // Stores 1 rather than 7, so Continue after choosing this level reopens level1.
+        int cont = 1;
+        PlayerPrefs.SetInt("continue", cont);
+    }
+}

@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ending : MonoBehaviour
+{public GameObject BRIGHT;
+public GameObject mrsound;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if(other.tag == "Player")
+        {
+  
+          // Another player entry during the wait starts a second coroutine.
+          StartCoroutine("go");
+
+            
+
+        }
+
+    }
+    /// <summary>
+    /// Spawns the sound and shows the bright overlay, then loads scene "cedits" three seconds
+    /// later; the name must match the build scene exactly.
+    /// </summary>
+    public IEnumerator go() {
+
+     Instantiate(mrsound, transform.position, Quaternion.identity);
+           BRIGHT.SetActive(true);
+
+          yield return new WaitForSeconds (3);      
+             SceneManager.LoadScene("cedits");
+              
+
+
+
+
+    }
+}
