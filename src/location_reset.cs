@@ -18,14 +18,14 @@ public class location_reset : MonoBehaviour
     }
 
     /// <summary>
-    /// Shakes the camera, calls return_, then disables itself so it fires once.
+    /// Shakes the camera, plays masterkey2's return animation, then disables itself so it fires once.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
         if (col.tag == "Player")
         {
             cam.ShakeCamera(0.2f, 1f);
-            mk.return_();
+            mk.PlayReturnAnimation();
             gameObject.SetActive(false);
         }
     }

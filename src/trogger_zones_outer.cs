@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class trogger_zones_outer : MonoBehaviour
 {
-    private enemy_2 enemy;
+    private ShooterEnemy enemy;
     // Start is called before the first frame update
     void Start()
     {
-        // Targets the first enemy_2 in the scene.
-        enemy=FindObjectOfType<enemy_2>();
+        // Targets the first ShooterEnemy in the scene.
+        enemy=FindObjectOfType<ShooterEnemy>();
     }
 
     // Update is called once per frame
