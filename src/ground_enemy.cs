@@ -71,8 +71,8 @@ public class ground_enemy : MonoBehaviour
             manager.playerPoints(20);
             
         }  
-        // This checks the tag hotrod, which differs from hotrode used by other enemies.
-        if(other.tag=="hotrod"){ 
+        // A hotrode hit kills it too, with a camera shake.
+        if(other.tag=="hotrode"){ 
             Instantiate(death, transform.position, Quaternion.identity);
             manager.playerkills(1);
             manager.playerPoints(20);
