@@ -66,8 +66,8 @@ public class CameraController : MonoBehaviour
            offset = 2.53f;
         } 
         
-         // This check runs after the BOSSFIGHT one, so it sets the offset that is used below.
-         if (last_BOSSFIGHT == true)
+         // Either flag gives the wide offset; the normal one comes only with neither set.
+         if (BOSSFIGHT == true || last_BOSSFIGHT == true)
         {
            offset = 10.72f;
 
