@@ -311,25 +311,23 @@ public class MenuTests : Play
         over.current_level = "level3";
         Host.Frame();
         Time.timeScale = 0f;
+        over.Reload();
+        Host.Frame();
+        Assert.Equal("reload", Host.LoadedScene);
+        Assert.Equal(3, PlayerPrefs.GetInt("lives"));
+        Assert.Equal(1f, Time.timeScale);
+        PlayerPrefs.SetInt("lives", 0);
+        Time.timeScale = 0f;
         over.BACKTOMAIN();
         Host.Frame();
         Assert.Equal("MainMenu", Host.LoadedScene);
         Assert.Equal(3, PlayerPrefs.GetInt("lives"));
         Assert.Equal(1f, Time.timeScale);
 
-        over = Add<Gameoverscript>();
-        over.current_level = "level3";
-        Host.Frame();
-        PlayerPrefs.SetInt("lives", 0);
-        Time.timeScale = 0f;
-        over.Reload();
-        Host.Frame();
-        Assert.Equal("reload", Host.LoadedScene);
-        Assert.Equal(3, PlayerPrefs.GetInt("lives"));
         Time.timeScale = 0f;
         Add<loadback>();
         Host.Frames(99);
-        Assert.Equal("reload", Host.LoadedScene);
+        Assert.Equal("MainMenu", Host.LoadedScene);
         Host.Frames(2);
         Assert.Equal("level3", Host.LoadedScene);
     }
