@@ -222,7 +222,7 @@ public class EnemyTests : Play
         Host.Enter(l.player, trigger.gameObject);
         Host.Frame();
         Assert.Equal(meany.EnemyState.FIGHT, meany.ActiveState);
-        Assert.Equal(7f, meany.GetComponent<Rigidbody2D>().velocity.magnitude, 3);
+        Assert.Equal(7f, ((Vector3)meany.GetComponent<Rigidbody2D>().velocity).magnitude, 3);
         Assert.True(meany.GetComponent<Animator>().GetBool("attacking"));
         Host.Enter(Obj("bird", "twis"), meany.gameObject);
         Assert.False(meany.gameObject.activeSelf);

@@ -4,6 +4,8 @@ using Xunit;
 
 public class MenuTests : Play
 {
+    static bool Saved(string key) => PlayerPrefs.GetInt(key, -1) != -1;
+
     static MainMenu Menu()
     {
         var m = Add<MainMenu>();
@@ -56,7 +58,7 @@ public class MenuTests : Play
         Assert.Equal("level1", Host.LoadedScene);
         Assert.Equal(3, PlayerPrefs.GetInt("lives"));
         Assert.Equal(7, PlayerPrefs.GetInt("coins"));
-        Assert.False(PlayerPrefs.HasKey("points") || PlayerPrefs.HasKey("kills") || PlayerPrefs.HasKey("deaths"));
+        Assert.False(Saved("points") || Saved("kills") || Saved("deaths"));
     }
 
     [Fact]
@@ -66,7 +68,7 @@ public class MenuTests : Play
         PlayerPrefs.SetInt("lev5", 1);
         m.START_NEW_FRESH_GAME();
         Host.Frame();
-        Assert.False(PlayerPrefs.HasKey("lev5") || PlayerPrefs.HasKey("access"));
+        Assert.False(Saved("lev5") || Saved("access"));
         Assert.Equal(3, PlayerPrefs.GetInt("lives"));
         Assert.Equal("level1", Host.LoadedScene);
     }
@@ -210,7 +212,7 @@ public class MenuTests : Play
         Assert.Equal("level2", Host.LoadedScene);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(new[] { 1, 1, 5, 3, 2 }, new[] { PlayerPrefs.GetInt("lev2"), PlayerPrefs.GetInt("lev3"), PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("lives"), PlayerPrefs.GetInt("continue") });
-        Assert.False(PlayerPrefs.HasKey("points") || PlayerPrefs.HasKey("kills"));
+        Assert.False(Saved("points") || Saved("kills"));
         Assert.Empty(Host.Errors);
     }
 
@@ -224,7 +226,7 @@ public class MenuTests : Play
         e.end.gotomenu();
         Host.Frame();
         Assert.Equal("MainMenu", Host.LoadedScene);
-        Assert.False(PlayerPrefs.HasKey("points"));
+        Assert.False(Saved("points"));
         Assert.Equal(1, PlayerPrefs.GetInt("lev3"));
         Assert.False(e.end.fisrt.activeSelf || e.end.second.activeSelf || e.end.third.activeSelf);
     }
