@@ -11,7 +11,7 @@ public class EnemyTests : Play
         var g = Obj(name);
         g.AddComponent<Animator>();
         g.AddComponent<Rigidbody2D>();
-        var c = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
+        var c = Attach(g, type);
         Transform right = Marker(10f), left = Marker(-10f);
         foreach (var field in type.GetFields())
         {

@@ -8,7 +8,7 @@ public class LevelTests : Play
     {
         var g = Obj(type.Name);
         g.AddComponent<Animator>();
-        return (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
+        return Attach(g, type);
     }
 
     [Theory]

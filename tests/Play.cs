@@ -19,6 +19,10 @@ public abstract class Play
     protected static T Add<T>(string name = null, string tag = "Untagged") where T : Component, new()
         => new GameObject(name ?? typeof(T).Name) { tag = tag }.AddComponent<T>();
 
+    /// <summary>Adds a script known only by its type, as a scene names it.</summary>
+    protected static Component Attach(GameObject g, System.Type type)
+        => (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
+
     protected static GameObject Obj(string name = "thing", string tag = "Untagged", bool active = true)
     {
         var g = new GameObject(name) { tag = tag };
