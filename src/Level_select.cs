@@ -85,8 +85,8 @@ public class Level_select : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads "lev2" to "lev10" and sets the matching button's interactable flag; both branches set
-    /// it to true, so every button ends up enabled whatever the stored value is.
+    /// Reads "lev2" to "lev10" and sets the matching button's interactable flag: enabled when the
+    /// stored value is 1, disabled otherwise.
     /// </summary>
     public void locklevels()
     {
@@ -100,7 +100,7 @@ public class Level_select : MonoBehaviour
 
         } else
         {
-            button_level2.interactable = true;
+            button_level2.interactable = false;
         }
         
         level3 = PlayerPrefs.GetInt("lev3");
@@ -113,7 +113,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level3.interactable = true;
+            button_level3.interactable = false;
         }
 
         level4 = PlayerPrefs.GetInt("lev4");
@@ -126,7 +126,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level4.interactable = true;
+            button_level4.interactable = false;
         }
 
         level5 = PlayerPrefs.GetInt("lev5");
@@ -139,7 +139,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level5.interactable = true;
+            button_level5.interactable = false;
         }
 
         level6 = PlayerPrefs.GetInt("lev6");
@@ -152,7 +152,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level6.interactable = true;
+            button_level6.interactable = false;
         }
 
         level7 = PlayerPrefs.GetInt("lev7");
@@ -165,7 +165,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level7.interactable = true;
+            button_level7.interactable = false;
         }
 
         level8 = PlayerPrefs.GetInt("lev8");
@@ -178,7 +178,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level8.interactable = true;
+            button_level8.interactable = false;
         }
 
         level9 = PlayerPrefs.GetInt("lev9");
@@ -191,7 +191,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level9.interactable = true;
+            button_level9.interactable = false;
         }
 
         level10 = PlayerPrefs.GetInt("lev10");
@@ -204,7 +204,7 @@ public class Level_select : MonoBehaviour
         }
         else
         {
-            button_level10.interactable = true;
+            button_level10.interactable = false;
         }
 
     }
@@ -260,8 +260,7 @@ public class Level_select : MonoBehaviour
     public void LEVEL7()
     {
         SceneManager.LoadScene("level7");
-        // Stores 1 rather than 7, so Continue after choosing this level reopens level1.
-        int cont = 1;
+        int cont = 7;
         PlayerPrefs.SetInt("continue", cont);
     }
 }

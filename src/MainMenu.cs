@@ -164,7 +164,7 @@ public class MainMenu : MonoBehaviour
    
     int level_to_continue;
     /// <summary>
-    /// Values outside 1 to 6 load nothing.
+    /// Values outside 1 to 7 load nothing.
     /// </summary>
     public void continue_game()
     {
@@ -191,6 +191,10 @@ public class MainMenu : MonoBehaviour
         if (level_to_continue == 6)
         {
             SceneManager.LoadScene("level6");
+        }
+        if (level_to_continue == 7)
+        {
+            SceneManager.LoadScene("level7");
         }
     }
 }

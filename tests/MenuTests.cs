@@ -76,9 +76,9 @@ public class MenuTests : Play
     [Theory]
     [InlineData(1, "level1")]
     [InlineData(6, "level6")]
-    [InlineData(7, null)]
+    [InlineData(7, "level7")]
     [InlineData(0, null)]
-    public void Continue_opens_the_saved_level_one_to_six(int saved, string scene)
+    public void Continue_opens_the_saved_level_one_to_seven(int saved, string scene)
     {
         PlayerPrefs.SetInt("access", 1);
         PlayerPrefs.SetInt("continue", saved);
@@ -123,7 +123,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Level_select_seeds_the_levels_once_and_enables_the_buttons()
+    public void Level_select_seeds_the_levels_once_and_enables_only_the_unlocked_buttons()
     {
         PlayerPrefs.SetInt("canGOLEVEL", 1);
         var s = Select();
@@ -133,14 +133,16 @@ public class MenuTests : Play
 
         PlayerPrefs.SetInt("lev3", 0);
         Host.Reset();
-        Select();
+        s = Select();
         Assert.Equal(0, PlayerPrefs.GetInt("lev3"));
+        Assert.False(s.button_level3.interactable);
+        Assert.True(s.button_level2.interactable);
     }
 
     [Theory]
     [InlineData(1, 1)]
     [InlineData(4, 4)]
-    [InlineData(7, 1)]
+    [InlineData(7, 7)]
     public void Level_buttons_open_their_scene_and_save_continue(int level, int saved)
     {
         var s = Select();
