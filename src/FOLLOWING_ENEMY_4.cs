@@ -93,14 +93,14 @@ public class FOLLOWING_ENEMY_4 : MonoBehaviour
         }
         if(other.tag=="orbs"){ 
         }
-        // Awards a kill and hides the body and pusher; this object itself stays active, so further
-        // hits score again.
+        // Awards a kill and hides the body, the pusher and this object, so a later hit scores nothing.
         if(other.tag == "hotrode"){
             manager.playerkills(1);
             manager.playerPoints(20);
             Instantiate(explosion, transform.position, Quaternion.identity);
             PUSHER.SetActive(false);
             body.SetActive(false);
+            gameObject.SetActive(false);
 
         }
     }

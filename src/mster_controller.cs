@@ -31,6 +31,7 @@ public class mster_controller : MonoBehaviour
     public int life = 100;
     private int hits = 0;
     private bool hasnt_been_hit = true;
+    private bool hasnt_died = true;
 
     void Start()
     {
@@ -59,7 +60,7 @@ public class mster_controller : MonoBehaviour
             gun.GetComponent<Animator>().enabled = true;
         }
 
-        if (candie)
+        if (candie && hasnt_died)
         {
             life = -10;
             Instantiate(frags, transform.position, Quaternion.identity);
@@ -76,8 +77,10 @@ public class mster_controller : MonoBehaviour
             life -= 10;
             robohealth.text = "^-^" + life;
         }
-        if (life < 0)
+        // The death sequence runs once; a frame with candie set also runs the block above.
+        if (life < 0 && hasnt_died)
         {
+            hasnt_died = false;
             noise.Play();
             Instantiate(frags, transform.position, Quaternion.identity);
             Instantiate(death_explosion, transform.position, Quaternion.identity);

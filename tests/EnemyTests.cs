@@ -122,6 +122,8 @@ public class EnemyTests : Play
         Host.Frame();
         Assert.False(saw);
         Assert.False(fourth.body.activeSelf || fourth.PUSHER.activeSelf);
+        Host.Enter(Obj("rage", "hotrode"), fourth.gameObject);
+        Host.Frame();
         Assert.Equal(20, PlayerPrefs.GetInt("points"));
     }
 
@@ -402,7 +404,9 @@ public class EnemyTests : Play
         Host.Frame();
         Assert.False(boss.canvas_k.activeSelf);
         Assert.True(boss.noise.isPlaying);
-        Host.Frames(100);
+        Host.Frames(10);
+        Assert.Equal(2, Count("frags"));
+        Host.Frames(90);
         Assert.False(boss.gameObject);
     }
 
