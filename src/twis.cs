@@ -44,19 +44,21 @@ public class twis : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // The attacking flag overrides the state every frame. For that reason, the LEAVING state
-        // set below lasts only until the next Update.
-        if (attacking == true)
+        // The attacking flag overrides the state every frame until the bird is LEAVING.
+        if (attacking == true && ActiveState != birdstate.LEAVING)
         {
             ActiveState = birdstate.FIGHT;
         }
-        if (attacking == false)
+        if (attacking == false && ActiveState != birdstate.LEAVING)
         {
             ActiveState = birdstate.IDLE;
         }
 
-        // Reasserted every frame, so the deactivator's false value lasts only one frame.
-        player.twis_active = true;
+        // Reasserted every frame until the deactivator sets the bird leaving.
+        if (!TWISLEAVING)
+        {
+            player.twis_active = true;
+        }
 
 
 
@@ -100,9 +102,8 @@ public class twis : MonoBehaviour {
                 else
                 {
                     ActiveState = birdstate.LEAVING;
-                    // Because the state is reset each frame, this branch runs repeatedly and
-                    // starts a new remove coroutine every frame. The first one to finish destroys
-                    // the bird after 5 seconds.
+                    // The LEAVING case starts a remove coroutine every frame too; the first one to
+                    // finish destroys the bird after 5 seconds.
                     StartCoroutine("remove");
                     Debug.Log("stateeeeeeee");
                 }

@@ -315,7 +315,10 @@ public class LevelTests : Play
         Assert.True(body.velocity.y > 0f);
 
         Host.Enter(twin, Obj("leave", "twis_deactivator"));
-        Host.Frames(248);
+        Host.Frames(2);
+        Assert.True(body.velocity.x == 0f && body.velocity.y == 0f);
+        Assert.False(l.pc.twis_active);
+        Host.Frames(246);
         Assert.True(twin);
         Host.Frames(3);
         Assert.False(twin);
