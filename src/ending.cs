@@ -6,6 +6,7 @@ using UnityEngine.SceneManagement;
 public class ending : MonoBehaviour
 {public GameObject BRIGHT;
 public GameObject mrsound;
+    bool started;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,10 +20,11 @@ public GameObject mrsound;
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if(other.tag == "Player")
+        if(other.tag == "Player" && !started)
         {
   
-          // Another player entry during the wait starts a second coroutine.
+          // Only the first player entry starts the coroutine.
+          started = true;
           StartCoroutine("go");
 
             
