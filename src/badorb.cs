@@ -22,8 +22,8 @@ public class badorb : MonoBehaviour {
 
     void Update() {
         dir = (target.transform.position - transform.position).normalized;
-        // 57.29578 converts radians to degrees, so a direction of (0, 1) gives 90.
-        float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+        // A direction of (0, 1) gives 90 degrees.
+        float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
         rotationToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
         // Slerp only eases toward the target angle; a rotationSpeed of zero means the sprite never
         // turns.

@@ -22,7 +22,7 @@ public class bulet_code : MonoBehaviour {
         // The player is looked up every frame; if no object is named "Player", this throws.
         target = GameObject.Find("Player");
         dir = (target.transform.position - transform.position).normalized;
-        float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+        float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
         rotationToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
         transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
         // The bullet flies along the exact direction to the player, so the slerped rotation only

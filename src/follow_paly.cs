@@ -20,7 +20,7 @@ public class follow_paly : MonoBehaviour {
 
     void Update () {
         dir = (target.transform.position - transform.position).normalized;
-        float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+        float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
         rotationToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
         transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
         // Speed is always 5 units per second, since dir has length 1.

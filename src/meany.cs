@@ -101,8 +101,7 @@ public class meany : MonoBehaviour {
 
             case (EnemyState.FIGHT):
                 dir = (target.transform.position - transform.position).normalized;
-                // 57.29578 converts radians to degrees.
-                float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+                float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 rotationToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
                 transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
                 // The chase speed is a constant 7 units per second.

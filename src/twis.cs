@@ -79,7 +79,7 @@ public class twis : MonoBehaviour {
                         // call below throws.
                         target1 = GameObject.FindWithTag("twis_follow");
                         dir = (target1.transform.position - transform.position).normalized;
-                        float angle1 = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+                        float angle1 = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                         rotationToTarget = Quaternion.AngleAxis(angle1, Vector3.forward);
                         transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
                         // Flies at 15 units per second toward the marker.
@@ -118,7 +118,7 @@ public class twis : MonoBehaviour {
                 target = GameObject.FindGameObjectWithTag("meany");
 
                 dir = (target.transform.position - transform.position).normalized;
-                float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+                float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 rotationToTarget = Quaternion.AngleAxis(angle, Vector3.forward);
                 transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
                 rb.velocity = new Vector2(dir.x * 15, dir.y * 15);
@@ -131,7 +131,7 @@ public class twis : MonoBehaviour {
             case (birdstate.LEAVING):
                 target = GameObject.FindGameObjectWithTag("meany");
                 dir = (target.transform.position - transform.position).normalized;
-                float angle2 = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+                float angle2 = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 rotationToTarget = Quaternion.AngleAxis(angle2, Vector3.forward);
                 transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
                 // Velocity is zero, so the bird only turns toward the meany while it waits to be
