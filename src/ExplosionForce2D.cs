@@ -28,7 +28,7 @@ public class ExplosionForce2D : MonoBehaviour
                     Vector3 worldPos = Camera.main.ScreenToWorldPoint(touchPOS);
 
                     // Power is scaled by 100, so Power 5 gives a peak force of 500 before falloff.
-                    AddExplosionForce(GetComponent<Rigidbody2D>(), (Power) * 100f, worldPos, Radius);
+                    AddExplosionForce(GetComponent<Rigidbody2D>(), Power * 100f, worldPos, Radius);
                 }      
         }        
     }

@@ -60,12 +60,9 @@ public class LevelLoader : MonoBehaviour
             THE_END_GAME_CANVAS.SetActive(true);
             StartCoroutine("changer");
 
-            int poi = PlayerPrefs.GetInt("points");
-            PlayerPrefs.SetInt(levelpoints, poi);
-            int kil = PlayerPrefs.GetInt("kills");
-            PlayerPrefs.SetInt(levelkills, kil);
-            int dea = PlayerPrefs.GetInt("deaths");
-            PlayerPrefs.SetInt(leveldeaths, dea);
+            PlayerPrefs.SetInt(levelpoints, PlayerPrefs.GetInt("points"));
+            PlayerPrefs.SetInt(levelkills, PlayerPrefs.GetInt("kills"));
+            PlayerPrefs.SetInt(leveldeaths, PlayerPrefs.GetInt("deaths"));
         }
     }
     /// <summary>

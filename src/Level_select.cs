@@ -23,37 +23,27 @@ public class Level_select : MonoBehaviour
              // 0.
              firstset =  PlayerPrefs.GetInt("canGOLEVEL");
 
-            level2 = firstset;
-            PlayerPrefs.SetInt("lev2", level2);
+            PlayerPrefs.SetInt("lev2", firstset);
 
-            level3 = firstset;
-            PlayerPrefs.SetInt("lev3", level3);
+            PlayerPrefs.SetInt("lev3", firstset);
 
-            level4 = firstset;
-            PlayerPrefs.SetInt("lev4", level4);
+            PlayerPrefs.SetInt("lev4", firstset);
 
-            level5 = firstset;
-            PlayerPrefs.SetInt("lev5", level5);
+            PlayerPrefs.SetInt("lev5", firstset);
 
-            level6 = firstset;
-            PlayerPrefs.SetInt("lev6", level6);
+            PlayerPrefs.SetInt("lev6", firstset);
 
-            level7 = firstset;
-            PlayerPrefs.SetInt("lev7", level7);
+            PlayerPrefs.SetInt("lev7", firstset);
 
-            level8 = firstset;
-            PlayerPrefs.SetInt("lev8", level8);
+            PlayerPrefs.SetInt("lev8", firstset);
 
-            level9 = firstset;
-            PlayerPrefs.SetInt("lev9", level9);
+            PlayerPrefs.SetInt("lev9", firstset);
 
-            level10 = firstset;
-            PlayerPrefs.SetInt("lev10", level10);
+            PlayerPrefs.SetInt("lev10", firstset);
 
             // Marking the seeding as done keeps later visits from overwriting unlocks saved by
             // level exits.
-            one_time_run = 1;
-            PlayerPrefs.SetInt("onetime", one_time_run);
+            PlayerPrefs.SetInt("onetime", 1);
             Debug.Log("DONE");
         }
 
@@ -221,46 +211,39 @@ public class Level_select : MonoBehaviour
         SceneManager.LoadScene("level1");
         // Written after LoadScene is called; the scene switch happens at the end of the frame, so
         // this write still runs.
-        int cont = 1;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 1);
     }
     public void LEVEL2()
     {
         SceneManager.LoadScene("level2");
-        int cont = 2;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 2);
 
     }
     public void LEVEL3()
     {
         SceneManager.LoadScene("level3");
-        int cont = 3;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 3);
 
     }
     public void LEVEL4()
     {
         SceneManager.LoadScene("level4");
-        int cont = 4;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 4);
     }
     public void LEVEL5()
     {
         SceneManager.LoadScene("level5");
-        int cont = 5;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 5);
     }
     public void LEVEL6()
     {
 
         SceneManager.LoadScene("level6");
-        int cont = 6;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 6);
     }
     public void LEVEL7()
     {
         SceneManager.LoadScene("level7");
-        int cont = 7;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 7);
     }
 }

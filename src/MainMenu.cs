@@ -17,7 +17,6 @@ public class MainMenu : MonoBehaviour
     public GameObject THEDIALOGUE, TUTORIAL, story;
     public Button continue_btn, levelBTN;
     int firstaccess;
-    int level, level2, level3, level4, level5, level6, level7, level8, level9, level10;
     // Start is called before the first frame update
     void Start()
     {
@@ -60,15 +59,11 @@ public class MainMenu : MonoBehaviour
         {
             continue_btn.interactable = false;
             
-            level = 1;
-            PlayerPrefs.SetInt("canGOLEVEL", level);
-            int cont = 1;
-            PlayerPrefs.SetInt("continue", cont);
+            PlayerPrefs.SetInt("canGOLEVEL", 1);
+            PlayerPrefs.SetInt("continue", 1);
 
 
-            firstaccess = 1;
-
-           PlayerPrefs.SetInt("access", firstaccess);
+            PlayerPrefs.SetInt("access", 1);
 
             Debug.Log("BOOM");
         }
@@ -82,14 +77,12 @@ public class MainMenu : MonoBehaviour
         
         if(done == 0)
         {
-            int cont = 1;
-            PlayerPrefs.SetInt("continue", cont);
+            PlayerPrefs.SetInt("continue", 1);
             THEDIALOGUE.SetActive(true);
         }
         else
         {
-            int cont = 1;
-            PlayerPrefs.SetInt("continue", cont);
+            PlayerPrefs.SetInt("continue", 1);
             start_new();
             // Clears the running totals so the new run starts from zero; lives and coins are reset
             // in start_new.
@@ -111,8 +104,7 @@ public class MainMenu : MonoBehaviour
         SceneManager.LoadScene(firstlevel);
         PlayerPrefs.SetInt("lives", playerlives);
 
-        int cont = 1;
-        PlayerPrefs.SetInt("continue", cont);
+        PlayerPrefs.SetInt("continue", 1);
 
         PlayerPrefs.SetInt("coins", Coins);
     }

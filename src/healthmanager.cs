@@ -152,8 +152,7 @@ public GameObject DEADBODY;
     public void decreaseHealth()
     {
         Health -= 20;
-        float calculatehealth = Health / max_health;
-        SetHealth(calculatehealth);
+        SetHealth(Health / max_health);
 
     }
      public void addhealth()
@@ -162,8 +161,7 @@ public GameObject DEADBODY;
       if(Health > 0 && Health < 100)
         {
             Health += 5;
-            float calculatehealth = Health / max_health;
-            SetHealth(calculatehealth);
+            SetHealth(Health / max_health);
 
               Debug.Log(  "))00))))" );
 
@@ -209,7 +207,6 @@ public GameObject DEADBODY;
 /// </summary>
 public void revive(){
     Health += 100;
-    float calculatehealth = Health / max_health;
-    SetHealth(calculatehealth);
+    SetHealth(Health / max_health);
 }
 }
