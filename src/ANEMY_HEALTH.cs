@@ -38,7 +38,7 @@ public class ANEMY_HEALTH : MonoBehaviour
             manager.playerPoints(25);
             Instantiate(explosion, transform.position, Quaternion.identity);
             Instantiate(death, transform.position, Quaternion.identity);
-            enemy.gameObject.SetActive(false);
+            enemy.SetActive(false);
             added_parts.SetActive(false);
         }
     }

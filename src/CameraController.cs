@@ -177,7 +177,7 @@ public class CameraController : MonoBehaviour
         transform.position = playerPosition = new Vector3(player.transform.position.x, 0.0f, transform.position.z);
 
 
- UnityEngine.Debug.Log("reset");
+ Debug.Log("reset");
 
 
 

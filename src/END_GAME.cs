@@ -23,10 +23,6 @@ public class END_GAME : MonoBehaviour
     public GameObject second;
     public GameObject third;
     public int level_continue;
-    public END_GAME()
-    {
-    
-    }
 
     // Start is called before the first frame update
     void Start()

@@ -26,7 +26,7 @@ public class LevelLoader : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        gameLeveLmanager = Object.FindObjectOfType<LevelManager>();
+        gameLeveLmanager = FindObjectOfType<LevelManager>();
         checkPointSpriteRenderer = GetComponent<SpriteRenderer>();
         checkPointSpriteRenderer.sprite = closeddoor;
         

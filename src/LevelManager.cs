@@ -29,9 +29,9 @@ public class LevelManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        gameplayer = Object.FindObjectOfType<PlayerController>();
+        gameplayer = FindObjectOfType<PlayerController>();
 
-        myhealthmanager = Object.FindObjectOfType<healthmanager>();
+        myhealthmanager = FindObjectOfType<healthmanager>();
 
         // Shows the inspector value first; Update replaces it with the saved value on the next
         // frame.

@@ -19,8 +19,8 @@ public class MOVERS : MonoBehaviour
     void Start()
     {
         MstartingPos = transform.position;
-        manager = Object.FindObjectOfType<LevelManager>();
-        playah = Object.FindObjectOfType<healthmanager>();
+        manager = FindObjectOfType<LevelManager>();
+        playah = FindObjectOfType<healthmanager>();
         mTargetPos = mtarget.position;
         mTargetPos2 = mtarget2.position;
         // Starts just above zero so the first frames already move a little.

@@ -47,7 +47,7 @@ public class WAIT_TOGO : MonoBehaviour
         anim.SetBool("load", true);
         yield return new WaitForSeconds(1);
         player.loading = false;
-        this.gameObject.SetActive((false));
+        gameObject.SetActive(false);
 
     }
 }

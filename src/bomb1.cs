@@ -43,14 +43,14 @@ public class bomb1 : MonoBehaviour
     {
         // Negative x scale mirrors the sprite to face the direction of travel.
         localScale.x = -1f;
-        transform.transform.localScale = localScale;
+        transform.localScale = localScale;
  rb.velocity = new Vector2( +5f , 0);
        
     }
     private void moveLeft()
     {
         localScale.x = 1f;
-        transform.transform.localScale = localScale;
+        transform.localScale = localScale;
  rb.velocity = new Vector2( -5 , 0);
        
     }

@@ -19,7 +19,7 @@ public class clearstuff : MonoBehaviour
         {
             foreach(GameObject ui in pieces)
             {
-                ui.gameObject.SetActive(false);
+                ui.SetActive(false);
             }
         }
     }

@@ -24,7 +24,7 @@ public class coinscript : MonoBehaviour
         if(other.tag == "Player")
         {
          gameLeveLmanager.AddCoins(coinValue);
-     UnityEngine.Debug.Log("coin hit");
+     Debug.Log("coin hit");
  // Deactivated so the same coin cannot be collected twice.
  gameObject.SetActive(false);
 

@@ -19,7 +19,7 @@ public class enable_ofobject : MonoBehaviour
         {
             foreach (GameObject ui in pieces)
             {
-                ui.gameObject.SetActive(true);
+                ui.SetActive(true);
             }
         }
     }

@@ -14,7 +14,7 @@ public class end_activator : MonoBehaviour
         turm_on.SetActive(true);
         foreach(GameObject ui in turn_off)
         {
-            ui.gameObject.SetActive(false);
+            ui.SetActive(false);
         }
     }
 

@@ -12,7 +12,7 @@ public class life_pickup : MonoBehaviour
     void Start()
     {
         
-        gameLeveLmanager = Object.FindObjectOfType<LevelManager>();
+        gameLeveLmanager = FindObjectOfType<LevelManager>();
 
     }
 

@@ -49,7 +49,7 @@ public class meany : MonoBehaviour {
         forward = true;
         target = GameObject.FindWithTag("Player");
         // The tag is set at runtime because twis and killmeany search for "meany".
-        gameObject.tag = ("meany");
+        gameObject.tag = "meany";
         rb = GetComponent<Rigidbody2D>();
         attacking = false;
 

@@ -28,7 +28,7 @@ public class respawner : MonoBehaviour
         yield return new WaitForSeconds(5);
         foreach (GameObject ui in rot)
         {
-            ui.gameObject.SetActive(true);
+            ui.SetActive(true);
         }
     }
 }

@@ -40,7 +40,7 @@ public class spider_death_cleanup : MonoBehaviour
         {
             foreach(GameObject g in cleanup)
             {
-                g.gameObject.SetActive(false);
+                g.SetActive(false);
             }
         }
     }
