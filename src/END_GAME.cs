@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class END_GAME : MonoBehaviour
 {
-    LevelLoader lv;
+    LevelLoader loader;
     public AudioSource mv;
     [Header("for secure string")]
     public string levelpoints;
@@ -27,7 +27,7 @@ public class END_GAME : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        lv = FindObjectOfType<LevelLoader>();
+        loader = FindObjectOfType<LevelLoader>();
         // Restarts the end music from its beginning whether or not it was already playing.
         if (mv.isPlaying)
         {
@@ -73,7 +73,7 @@ public class END_GAME : MonoBehaviour
     /// </summary>
     public void gotolevel()
     {
-        lv.LETSGO();
+        loader.LETSGO();
         remove_text();
         PlayerPrefs.DeleteKey("points");
         PlayerPrefs.DeleteKey("kills");

@@ -18,14 +18,14 @@ public class FOLLOW : MonoBehaviour
           public float TravelTime = 0.5f;
 
     private LevelManager manager;
-          private healthmanager playah;
+          private healthmanager playerhealth;
     public GameObject death;
 
     void Start()
     {
         MstartingPos = transform.position;
         manager = FindObjectOfType<LevelManager>();
-        playah = FindObjectOfType<healthmanager>();
+        playerhealth = FindObjectOfType<healthmanager>();
 
         mTargetPos = mtarget.position;
         mTargetPos2 = mtarget2.position;
@@ -100,7 +100,7 @@ public class FOLLOW : MonoBehaviour
         {
 
   // Two calls, so a touch costs 40 health, twice what a bomb costs.
-  playah.decreaseHealth();          playah.decreaseHealth();
+  playerhealth.decreaseHealth();          playerhealth.decreaseHealth();
 
 
         }

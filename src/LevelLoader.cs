@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public class LevelLoader : MonoBehaviour
 {
     public   Sprite closeddoor, opendoor;
-    SpriteRenderer checkPointSpriteRenderer;
+    SpriteRenderer doorSpriteRenderer;
 
     /// <summary>
     /// Key and value written on confirm, e.g. "lev3" and 1 to unlock level 3 in the level select.
@@ -27,8 +27,8 @@ public class LevelLoader : MonoBehaviour
     void Start()
     {
         gameLeveLmanager = FindObjectOfType<LevelManager>();
-        checkPointSpriteRenderer = GetComponent<SpriteRenderer>();
-        checkPointSpriteRenderer.sprite = closeddoor;
+        doorSpriteRenderer = GetComponent<SpriteRenderer>();
+        doorSpriteRenderer.sprite = closeddoor;
         
     }
 
@@ -39,12 +39,12 @@ public class LevelLoader : MonoBehaviour
     }
     public void changesprite()
     {
-        checkPointSpriteRenderer.sprite = opendoor;
+        doorSpriteRenderer.sprite = opendoor;
         
     }
     public void backtoclosed()
     {
-        checkPointSpriteRenderer.sprite = closeddoor;
+        doorSpriteRenderer.sprite = closeddoor;
         
     }
 

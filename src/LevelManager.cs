@@ -216,19 +216,19 @@ public class LevelManager : MonoBehaviour
     /// Each running total is saved on every change; MainMenu.NewGame deletes these keys to start
     /// over.
     /// </summary>
-    public void playerkills(int KL)
+    public void playerkills(int kills)
     {
-        KILLS += KL;
+        KILLS += kills;
         PlayerPrefs.SetInt("kills", KILLS);
     }
-    public void playerDeaths(int de)
+    public void playerDeaths(int deaths)
     {
-        DEATHS += de;
+        DEATHS += deaths;
         PlayerPrefs.SetInt("deaths", DEATHS);
     }
-    public void playerPoints(int po)
+    public void playerPoints(int points)
     {
-        POINTS += po;
+        POINTS += points;
         PlayerPrefs.SetInt("points", POINTS);
     }
 

@@ -20,7 +20,7 @@ public class MOVERS : MonoBehaviour
     {
         MstartingPos = transform.position;
         manager = FindObjectOfType<LevelManager>();
-        playah = FindObjectOfType<healthmanager>();
+        playerhealth = FindObjectOfType<healthmanager>();
         mTargetPos = mtarget.position;
         mTargetPos2 = mtarget2.position;
         // Starts just above zero so the first frames already move a little.
@@ -29,7 +29,7 @@ public class MOVERS : MonoBehaviour
     }
 
     LevelManager manager;
-    healthmanager  playah;
+    healthmanager  playerhealth;
     // Update is called once per frame
     void Update()
     {

@@ -13,13 +13,13 @@ public class sawmover : MonoBehaviour
     private LevelManager lv;
     public bool canPlay;
     public GameObject explosion;
-    healthmanager playah;
+    healthmanager playerhealth;
     // Start is called before the first frame update
     void Start()
     {
         MstartingPos = transform.position;
         lv = FindObjectOfType<LevelManager>();
-        playah = FindObjectOfType<healthmanager>();
+        playerhealth = FindObjectOfType<healthmanager>();
         mTargetPos = mtarget.position;
         mTargetPos2 = mtarget2.position;
         mTimer = 0.0001f;
@@ -70,7 +70,7 @@ lv.cutter_sound_2();
         // The player loses health on each entry into the saw.
         if(other.tag=="Player"){
             
-playah.decreaseHealth();
+playerhealth.decreaseHealth();
         }
         if(other.tag == "orbs"){
         }

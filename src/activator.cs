@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class activator : MonoBehaviour
 {
-    private FOLLOWING_ENEMY_4 en4;
+    private FOLLOWING_ENEMY_4 enemy;
     // Start is called before the first frame update
     void Start()
     {
         // Targets the first FOLLOWING_ENEMY_4 in the scene; attacking is never cleared here.
-        en4=FindObjectOfType<FOLLOWING_ENEMY_4>();
+        enemy=FindObjectOfType<FOLLOWING_ENEMY_4>();
     }
 
     // Update is called once per frame
@@ -19,7 +19,7 @@ public class activator : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D col) {
         if(col.tag=="Player"){
             
-            en4.attacking=true;
+            enemy.attacking=true;
         }
     }
 }

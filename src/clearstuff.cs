@@ -17,9 +17,9 @@ public class clearstuff : MonoBehaviour
         // elsewhere is undone until this object is destroyed.
         if(clear == true)
         {
-            foreach(GameObject ui in pieces)
+            foreach(GameObject piece in pieces)
             {
-                ui.SetActive(false);
+                piece.SetActive(false);
             }
         }
     }

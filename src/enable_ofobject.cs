@@ -17,9 +17,9 @@ public class enable_ofobject : MonoBehaviour
         // destroyed three seconds after Player entry.
         if (clear == true)
         {
-            foreach (GameObject ui in pieces)
+            foreach (GameObject piece in pieces)
             {
-                ui.SetActive(true);
+                piece.SetActive(true);
             }
         }
     }

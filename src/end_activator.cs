@@ -12,9 +12,9 @@ public class end_activator : MonoBehaviour
         endt = FindObjectOfType<endtouch>();
         endt.canMove = true;
         turm_on.SetActive(true);
-        foreach(GameObject ui in turn_off)
+        foreach(GameObject obj in turn_off)
         {
-            ui.SetActive(false);
+            obj.SetActive(false);
         }
     }
 

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class loadback : MonoBehaviour
 {
-    string loadL;
+    string reload_level;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,7 +15,7 @@ public class loadback : MonoBehaviour
         StartCoroutine("Loadback");
         // This is set after the coroutine starts, but the coroutine only reads it two seconds
         // later.
-        loadL = PlayerPrefs.GetString("reload_level");
+        reload_level = PlayerPrefs.GetString("reload_level");
     }
 
     // Update is called once per frame
@@ -26,6 +26,6 @@ public class loadback : MonoBehaviour
     public IEnumerator Loadback()
     {
         yield return new WaitForSeconds(2);
-        SceneManager.LoadScene(loadL);
+        SceneManager.LoadScene(reload_level);
     }
 }

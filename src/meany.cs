@@ -28,7 +28,7 @@ public class meany : MonoBehaviour {
     Vector3 dir;
     Rigidbody2D rb;
     public bool attacking;
-    private healthmanager player;
+    private healthmanager playerhealth;
     public GameObject birdnoise;
     // Use this for initialization
     void Start()
@@ -38,7 +38,7 @@ public class meany : MonoBehaviour {
         // only when a trigger uses it.
         manager = FindObjectOfType<LevelManager>();
         anim = GetComponent<Animator>();
-        player = FindObjectOfType<healthmanager>();
+        playerhealth = FindObjectOfType<healthmanager>();
 
 
 
@@ -134,10 +134,10 @@ public class meany : MonoBehaviour {
             Instantiate(explosion, transform.position, Quaternion.identity);
             Instantiate(birdnoise, transform.position, Quaternion.identity);
 
-            player.decreaseHealth();
-            player.decreaseHealth();
-            player.decreaseHealth();
-            player.decreaseHealth();
+            playerhealth.decreaseHealth();
+            playerhealth.decreaseHealth();
+            playerhealth.decreaseHealth();
+            playerhealth.decreaseHealth();
 
             // Deactivated rather than destroyed, so FindObjectOfType and tag searches may still
             // see it as inactive.

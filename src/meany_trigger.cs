@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class meany_trigger : MonoBehaviour {
 
-    meany mean;
+    meany enemy;
 
 
     // Use this for initialization
     void Start () {
         // Only one meany is bound; with several in the scene, only the one found here is affected.
-        mean = FindObjectOfType<meany>();
+        enemy = FindObjectOfType<meany>();
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class meany_trigger : MonoBehaviour {
     {
         if (other.tag == "Player")
         {
-            mean.attacking = true;
+            enemy.attacking = true;
         }
     }
 

@@ -14,14 +14,14 @@ public class movethng : MonoBehaviour
     public float TravelTime = .5f;
     public bool forward;
     LevelManager manager;
-    healthmanager playah;
+    healthmanager playerhealth;
     // Start is called before the first frame update
     void Start()
     {
         MstartingPos = transform.position;
 
         manager = FindObjectOfType<LevelManager>();
-        playah = FindObjectOfType<healthmanager>();
+        playerhealth = FindObjectOfType<healthmanager>();
         mTargetPos = mtarget.position;
         mTargetPos2 = mtarget2.position;
         mTimer = .0001f;
@@ -68,8 +68,8 @@ public class movethng : MonoBehaviour
         // Player contact costs two health steps per entry.
         if (other.tag == "Player")
         {
-            playah.decreaseHealth();
-            playah.decreaseHealth();
+            playerhealth.decreaseHealth();
+            playerhealth.decreaseHealth();
         }
         // Orbs and hotrode are handled the same way: one kill, 20 points, an explosion at the
         // current position, then this enemy is destroyed.

@@ -26,9 +26,9 @@ public class respawner : MonoBehaviour
     public IEnumerator respawn_spawn()
     {
         yield return new WaitForSeconds(5);
-        foreach (GameObject ui in rot)
+        foreach (GameObject obj in rot)
         {
-            ui.SetActive(true);
+            obj.SetActive(true);
         }
     }
 }

@@ -8,7 +8,7 @@ public class spider_death_cleanup : MonoBehaviour
 {
     public GameObject[] cleanup;
     public GameObject[] explosion;
-    private int number = 0;
+    private int legs_destroyed = 0;
     private Rigidbody2D body;
 
     void Start()
@@ -18,12 +18,12 @@ public class spider_death_cleanup : MonoBehaviour
     void Update()
     {
         // These are equality checks, so one add() that jumps past 2 or 4 skips that stage.
-        if (number == 2)
+        if (legs_destroyed == 2)
         {
             body.freezeRotation = false;
         }
 
-        if (number == 4)
+        if (legs_destroyed == 4)
         {
             foreach(GameObject k in explosion)
             {
@@ -46,6 +46,6 @@ public class spider_death_cleanup : MonoBehaviour
     }
     public void add(int val)
     {
-        number = number + val;
+        legs_destroyed = legs_destroyed + val;
     }
 }

@@ -13,7 +13,7 @@ public class twis : MonoBehaviour {
     Animator anim;
 
     public GameObject target;
-    private GameObject target1;
+    private GameObject follow_marker;
 
     public float rotationSpeed;
     private PlayerController player; 
@@ -32,7 +32,7 @@ public class twis : MonoBehaviour {
 	void Start () {
         player = FindObjectOfType<PlayerController>(); 
 
-        target1 = GameObject.FindWithTag("twis_follow");
+        follow_marker = GameObject.FindWithTag("twis_follow");
         rb = GetComponent<Rigidbody2D>();
         attacking = false;
         still_following = true;
@@ -77,8 +77,8 @@ public class twis : MonoBehaviour {
 
                         // The marker is searched for every frame; if no object has this tag, the
                         // call below throws.
-                        target1 = GameObject.FindWithTag("twis_follow");
-                        dir = (target1.transform.position - transform.position).normalized;
+                        follow_marker = GameObject.FindWithTag("twis_follow");
+                        dir = (follow_marker.transform.position - transform.position).normalized;
                         float angle1 = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                         rotationToTarget = Quaternion.AngleAxis(angle1, Vector3.forward);
                         transform.rotation = Quaternion.Slerp(transform.rotation, rotationToTarget, Time.deltaTime * rotationSpeed);
