@@ -51,7 +51,7 @@ public GameObject DEADBODY;
           
 
 
-             myLifetext.text = "LIVES" + ":" + lives;
+             myLifetext.text = "LIVES:" + lives;
             
         
 
@@ -195,7 +195,7 @@ public GameObject DEADBODY;
 
              PlayerPrefs.SetInt("lives", lives);
 
- myLifetext.text = "LIVES" + ":" + lives;
+ myLifetext.text = "LIVES:" + lives;
 
 
             life_removed = false;
